@@ -1,0 +1,13 @@
+namespace Dtos;
+
+public class EventDto
+{
+
+    public int EventId { get; set; }
+
+
+    public string Name { get; set; }
+
+
+    public string Description { get; set; }
+}

@@ -1,0 +1,19 @@
+using AutoMapper;
+using Dtos;
+using Entities;
+using Entities.Entities;
+
+namespace WebApi.Controllers.Sync
+{
+
+
+    /// <summary>
+    /// All endpoints of this controller come from BaseController.
+    /// </summary>
+    public class OrderTypesController : BaseController<OrderType, OrderTypeDto>
+    {
+        public OrderTypesController(AppDbContext context, IMapper mapper) : base(context, mapper)
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using AutoMapper;
+using Dtos;
+using Entities;
+using Entities.Entities;
+
+namespace WebApi.Controllers.Sync
+{
+
+
+    /// <summary>
+    /// All endpoints of this controller come from BaseController.
+    /// </summary>
+    public class OriginCountriesController : BaseController<OriginCountry, OriginCountryDto>
+    {
+        public OriginCountriesController(AppDbContext context, IMapper mapper) : base(context, mapper)
+        {
+        }
+    }
+}

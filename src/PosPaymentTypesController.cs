@@ -1,0 +1,18 @@
+using AutoMapper;
+using Dtos;
+using Entities;
+using Entities.Entities;
+
+namespace WebApi.Controllers.Sync
+{
+
+    /// <summary>
+    /// All endpoints of this controller come from BaseController.
+    /// </summary>
+    public class PosPaymentTypesController : BaseController<PosPaymentType, PosPaymentTypeDto>
+    {
+        public PosPaymentTypesController(AppDbContext context, IMapper mapper) : base(context, mapper)
+        {
+        }
+    }
+}

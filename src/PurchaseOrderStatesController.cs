@@ -1,0 +1,17 @@
+using AutoMapper;
+using Dtos;
+using Entities;
+using Entities.Entities;
+
+namespace WebApi.Controllers.Sync
+{
+    /// <summary>
+    /// Adds nothing of its own; every endpoint comes from BaseController.
+    /// </summary>
+    public class PurchaseOrderStatesController : BaseController<PurchaseOrderState, PurchaseOrderStateDto>
+    {
+        public PurchaseOrderStatesController(AppDbContext context, IMapper mapper) : base(context, mapper)
+        {
+        }
+    }
+}

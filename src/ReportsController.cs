@@ -1,0 +1,18 @@
+using AutoMapper;
+using Dtos;
+using Entities;
+using Entities.Entities;
+
+
+namespace WebApi.Controllers.Sync
+{
+    /// <summary>
+    /// Adds nothing of its own; every endpoint comes from BaseController.
+    /// </summary>
+    public class ReportsController : BaseController<Report,ReportDto>
+    {
+        public ReportsController(AppDbContext context, IMapper mapper):base(context,mapper)
+        {
+        }
+    }
+}
