@@ -239,7 +239,7 @@ ORDER BY CI.SortOrder";
             {
                 if (contactDto.IsLegalPerson == false)
                 {
-                    if (contactDto.CountryId == 1 &&  !contactDto.FiscalCode.IsNullOrEmpty())
+                    if (contactDto.CountryId == 1 &&  !string.IsNullOrEmpty(contactDto.FiscalCode))
                     {
 
            

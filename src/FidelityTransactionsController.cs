@@ -27,7 +27,7 @@ namespace WebApi.Controllers.Sync
         public async Task<IActionResult> PostFidelityTransaction([FromBody] FidelityTransactionDto fidelityTransactionDto)
         {
             // Usar UpsertEntityAsync para manejar entidades nuevas y existentes
-            var entity = await _context.UpsertEntityAsync(_mapper, fidelityTransactionDto, dto => dto.TransactionId);
+            var entity = await _context.UpsertEntityAsync<FidelityTransaction, FidelityTransactionDto>(_mapper, fidelityTransactionDto, dto => dto.TransactionId);
 
             // Actualizar campos específicos de la entidad
             entity.TransferTime = DateTime.Now;

@@ -33,17 +33,17 @@ public class InventoriesController : ControllerBase
     public async Task<IActionResult> PostInventory([FromBody] InventoryDto inventoryDto)
     {
         // Usar el extension method para obtener o crear la entidad
-        var entity = await _context.UpsertEntityAsync(_mapper, inventoryDto, dto => dto.InventoryId);
+        var entity = await _context.UpsertEntityAsync<Inventory, InventoryDto>(_mapper, inventoryDto, dto => dto.InventoryId);
 
         foreach (var containerDto in inventoryDto.InventoryContainers)
         {
-            var inventoryContainer = await _context.UpsertEntityAsync(_mapper, containerDto, dto => dto.InventoryContainerId);
+            var inventoryContainer = await _context.UpsertEntityAsync<InventoryContainer, InventoryContainerDto>(_mapper, containerDto, dto => dto.InventoryContainerId);
             entity.InventoryContainers.Add(inventoryContainer);
         }
 
         foreach (var detailDto in inventoryDto.InventoryDetails)
         {
-            var inventoryDetail = await _context.UpsertEntityAsync(_mapper, detailDto, dto => dto.InventoryDetailId);
+            var inventoryDetail = await _context.UpsertEntityAsync<InventoryDetail, InventoryDetailDto>(_mapper, detailDto, dto => dto.InventoryDetailId);
             entity.InventoryDetails.Add(inventoryDetail);
         }
 

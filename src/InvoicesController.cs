@@ -30,11 +30,11 @@ namespace WebApi.Controllers.Sync
         public async Task<IActionResult> PostInvoice([FromBody] InvoiceDto invoiceDto) {
 
             // Usar el extension method para obtener o crear la entidad
-            var entity = await _context.UpsertEntityAsync(_mapper, invoiceDto, dto => dto.InvoiceId);
+            var entity = await _context.UpsertEntityAsync<Invoice, InvoiceDto>(_mapper, invoiceDto, dto => dto.InvoiceId);
 
             foreach (var detailDto in invoiceDto.InvoiceDetails)
             {
-                var invoiceDetail = await _context.UpsertEntityAsync(_mapper, detailDto, dto => dto.InvoiceDetailId);
+                var invoiceDetail = await _context.UpsertEntityAsync<InvoiceDetail, InvoiceDetailDto>(_mapper, detailDto, dto => dto.InvoiceDetailId);
 
             }
             // Actualizar datos específicos

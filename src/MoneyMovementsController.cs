@@ -26,7 +26,7 @@ namespace WebApi.Controllers.Sync
         [HttpPost]
         public async Task<IActionResult> PostMoneyMovement([FromBody] MoneyMovementDto moneyMovement)
         {
-            var entity = await _context.UpsertEntityAsync(_mapper, moneyMovement, dto => dto.MoneyMovementId);
+            var entity = await _context.UpsertEntityAsync<MoneyMovement, MoneyMovementDto>(_mapper, moneyMovement, dto => dto.MoneyMovementId);
 
             entity.ReceiveTime = DateTime.UtcNow; // Se guarda en la base de datos como UTC
 

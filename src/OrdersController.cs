@@ -6,7 +6,6 @@ using Entities.Entities;
 using WebApi.Helper;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
-using StaticData;
 
 namespace WebApi.Controllers.Sync
 {

@@ -161,7 +161,7 @@ namespace WebApi.Controllers.Sync
             // needs its own save.
             var purchaseOrderProducts = purchaseOrderDto.PurchaseOrderProducts;
             purchaseOrderDto.PurchaseOrderProducts = null;
-            var p = await _context.UpsertEntityAsync(_mapper, purchaseOrderDto, dto => dto.PurchaseOrderGuid);
+            var p = await _context.UpsertEntityAsync<PurchaseOrder, PurchaseOrderDto>(_mapper, purchaseOrderDto, dto => dto.PurchaseOrderGuid);
             // Ejecutar IDENTITY_INSERT para cada tabla que inserta
             await _context.Database.OpenConnectionAsync();
             // The connection is opened explicitly so the SET and the save run in one session;
@@ -191,7 +191,7 @@ namespace WebApi.Controllers.Sync
                     var purchaseOrderStyles = purchaseOrderProductDto.PurchaseOrderStyles;
                     // Styles are detached for the same reason and saved one at a time below.
                     purchaseOrderProductDto.PurchaseOrderStyles = null;
-                    var pop = await _context.UpsertEntityAsync(_mapper, purchaseOrderProductDto, dto => dto.PurchaseOrderProductGuid);
+                    var pop = await _context.UpsertEntityAsync<PurchaseOrderProduct, PurchaseOrderProductDto>(_mapper, purchaseOrderProductDto, dto => dto.PurchaseOrderProductGuid);
                     // Ejecutar IDENTITY_INSERT para cada tabla que inserta
                     await _context.Database.OpenConnectionAsync();
                     try
@@ -212,7 +212,7 @@ namespace WebApi.Controllers.Sync
                         {
                             // Each style gets its own IDENTITY_INSERT block and save, matched by
                             // PurchaseOrderStyleGuid.
-                            var pos = await _context.UpsertEntityAsync(_mapper, purchaseOrderStyleDto, dto => dto.PurchaseOrderStyleGuid);
+                            var pos = await _context.UpsertEntityAsync<PurchaseOrderStyle, PurchaseOrderStyleDto>(_mapper, purchaseOrderStyleDto, dto => dto.PurchaseOrderStyleGuid);
                             // Ejecutar IDENTITY_INSERT para cada tabla que inserta
                             await _context.Database.OpenConnectionAsync();
                             try

@@ -30,20 +30,20 @@ namespace WebApi.Controllers.Sync
         [HttpPost]
         public async Task<IActionResult> PostReceipts([FromBody] ReceiptDto receiptDto)
         {
-            var entity =await _context.UpsertEntityAsync(_mapper, receiptDto, dto => dto.ReceiptId);
+            var entity =await _context.UpsertEntityAsync<Receipt, ReceiptDto>(_mapper, receiptDto, dto => dto.ReceiptId);
             foreach (var receiptPaymentDto in receiptDto.ReceiptPayments)
             {
-                var ent = await _context.UpsertEntityAsync(_mapper, receiptPaymentDto, dto => dto.ReceiptPaymentId);
+                var ent = await _context.UpsertEntityAsync<ReceiptPayment, ReceiptPaymentDto>(_mapper, receiptPaymentDto, dto => dto.ReceiptPaymentId);
             }
 
             foreach (var receiptDiscountDto in receiptDto.ReceiptDiscounts)
             {
-                var ent = await _context.UpsertEntityAsync(_mapper, receiptDiscountDto, dto => dto.ReceiptDiscountId);
+                var ent = await _context.UpsertEntityAsync<ReceiptDiscount, ReceiptDiscountDto>(_mapper, receiptDiscountDto, dto => dto.ReceiptDiscountId);
             }
 
             foreach (var movementDto in receiptDto.Movements)
             {
-                var ent = await _context.UpsertEntityAsync(_mapper, movementDto, dto => dto.MovementId);
+                var ent = await _context.UpsertEntityAsync<Movement, MovementDto>(_mapper, movementDto, dto => dto.MovementId);
                 // Stamped with the server's local time, not UTC.
                 ent.ReceivedTime = DateTime.Now;
                
@@ -53,7 +53,7 @@ namespace WebApi.Controllers.Sync
                         // Takes the parent movement's id, whatever MovementId the discount arrived
                         // with.
                         movementDiscount.MovementId = movementDto.MovementId;
-                        await _context.UpsertEntityAsync(_mapper, movementDiscount, dto => dto.MovementDiscountId);
+                        await _context.UpsertEntityAsync<MovementDiscount, MovementDiscountDto>(_mapper, movementDiscount, dto => dto.MovementDiscountId);
 
                     }
             }

@@ -1,5 +1,4 @@
 using AutoMapper;
-using Common.Utils;
 using Dtos;
 using Entities;
 using Entities.Entities;
@@ -8,7 +7,6 @@ using Microsoft.EntityFrameworkCore;
 using System;
 using System.Threading.Tasks;
 using WebApi.Helper;
-using WebApi.Responitories;
 using Microsoft.AspNetCore.Authorization;
 
 namespace WebApi.Controllers.Sync

@@ -6,7 +6,6 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using System;
 using System.Threading.Tasks;
-using WebApi.Responitories;
 using Microsoft.AspNetCore.Authorization;
 
 namespace WebApi.Controllers.Sync

@@ -28,7 +28,7 @@ namespace WebApi.Controllers.Sync
         public async Task<IActionResult> PostTransactionSignature([FromBody] TransactionsSignatureDto signatureDto)
         {
             // Upserts by TransactionSignatureId, keeping the id the till sent.
-            TransactionsSignature entity = await _context.UpsertEntityAsync(_mapper, signatureDto, dto => dto.TransactionSignatureId);
+            TransactionsSignature entity = await _context.UpsertEntityAsync<TransactionsSignature, TransactionsSignatureDto>(_mapper, signatureDto, dto => dto.TransactionSignatureId);
 
             // IDENTITY_INSERT holds only for the session, so the connection is held open to let
             // the SET and the save share it.

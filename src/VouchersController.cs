@@ -28,7 +28,7 @@ namespace WebApi.Controllers.Sync
         public async Task<IActionResult> SyncVoucher([FromBody] VoucherDto voucherDto)
         {
             // Upserts the voucher, keyed on VoucherCode.
-            Voucher entity = await _context.UpsertEntityAsync(_mapper, voucherDto, dto => dto.VoucherCode);
+            Voucher entity = await _context.UpsertEntityAsync<Voucher, VoucherDto>(_mapper, voucherDto, dto => dto.VoucherCode);
             try
             {
                 await _context.SaveChangesAsync();
@@ -48,7 +48,7 @@ namespace WebApi.Controllers.Sync
         public async Task<IActionResult> SyncVoucherMovement([FromBody] VoucherMovementDto voucherMovementDto)
         {
             // Movements are upserted keyed on MovementNumber, then saved and cleared the same way.
-            VoucherMovement entity = await _context.UpsertEntityAsync(_mapper, voucherMovementDto, dto => dto.MovementNumber);
+            VoucherMovement entity = await _context.UpsertEntityAsync<VoucherMovement, VoucherMovementDto>(_mapper, voucherMovementDto, dto => dto.MovementNumber);
 
             try
             {

@@ -2,7 +2,6 @@ using AutoMapper;
 using Dtos;
 using Entities;
 using Entities.Entities;
-using Entities.Enums;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using System;
