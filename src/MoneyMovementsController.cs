@@ -32,7 +32,7 @@ namespace WebApi.Controllers.Sync
 
             await _context.SaveChangesAsync();
 
-            return Ok(new { message = "ProductContainers synced successfully" });
+            return Ok(new { message = "MoneyMovements synced successfully" });
         }
     }
 }

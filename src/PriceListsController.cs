@@ -43,7 +43,7 @@ namespace WebApi.Controllers.Sync
                 }
 
                 var B2cpriceLists = _context.Set<B2cpriceList>()
-                                  .Where(b2c => stores.Contains(storeId))
+                                  .Where(b2c => stores.Contains(b2c.StoreId))
                                   .Where(b2c => b2c.EndDate > DateOnly.FromDateTime(DateTime.Now))
                                   .Select(b2b => b2b.PriceListId)
                                   .ToList();

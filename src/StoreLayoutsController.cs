@@ -34,13 +34,15 @@ namespace WebApi.Controllers.Sync
             try
             {
                 // The filter uses the Layout's LastUpdateTime, not the StoreLayout row's. A store
-                // layout is returned whenever its layout changed after lastUpdateTime. The query
-                // has no store filter and no paging, so the result spans every store.
+                // layout is returned whenever its layout changed after lastUpdateTime. Only the
+                // store's own rows are returned, one page in the layouts' change order.
                 var layouts = await (from sL in _context.StoreLayouts
                                      join l in _context.Layouts
                                      on sL.LayoutId equals l.LayoutId
-                                     where l.LastUpdateTime > lastUpdateTime
+                                     where l.LastUpdateTime > lastUpdateTime && sL.StoreId == storeId
+                                     orderby l.LastUpdateTime
                                      select new { StoreLayout = sL, Layout = l })
+                                     .Skip(skip).Take(top)
                                      .Select(x => x.StoreLayout)
                                      .ProjectTo<StoreLayoutDto>(_mapper.ConfigurationProvider)
                                      .ToListAsync();
