@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class BuyerPlanProductDto
+{
+
+    public int BuyerPlanProductId { get; set; }
+}

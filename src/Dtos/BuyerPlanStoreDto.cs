@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class BuyerPlanStoreDto
+{
+
+    public int BuyerPlanStoreId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class CityDto
+{
+
+    public int CityId { get; set; }
+}

@@ -1,0 +1,10 @@
+namespace Dtos;
+
+public class ClusterCategoryDto
+{
+
+    public int ClusterCategoryId { get; set; }
+
+
+    public string Code { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ColorDto
+{
+
+    public int ColorId { get; set; }
+}

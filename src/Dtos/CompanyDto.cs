@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class CompanyDto
+{
+
+    public int CompanyId { get; set; }
+}

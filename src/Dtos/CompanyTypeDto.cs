@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class CompanyTypeDto
+{
+
+    public int CompanyTypeId { get; set; }
+}

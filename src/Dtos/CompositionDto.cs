@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class CompositionDto
+{
+
+    public int CompositionId { get; set; }
+}

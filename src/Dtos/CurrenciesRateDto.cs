@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class CurrenciesRateDto
+{
+
+    public int CurrenciesRateId { get; set; }
+}

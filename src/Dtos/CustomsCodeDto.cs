@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class CustomsCodeDto
+{
+
+    public int CustomsCodeId { get; set; }
+}

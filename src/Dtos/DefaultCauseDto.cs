@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class DefaultCauseDto
+{
+
+    public int DefaultCauseId { get; set; }
+}

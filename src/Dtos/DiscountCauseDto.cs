@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class DiscountCauseDto
+{
+
+    public int DiscountCauseId { get; set; }
+}

@@ -1,0 +1,31 @@
+namespace Dtos;
+
+public class EntranceGoodDto
+{
+
+    public Guid EntranceGoodsId { get; set; }
+
+
+    public Guid? DeliveryDocumentId { get; set; }
+
+
+    public int? StoreId { get; set; }
+
+
+    public DateTime? CreateTime { get; set; }
+
+
+    public DateTime? CertifyTime { get; set; }
+
+
+    public DateTime? TransferTime { get; set; }
+
+
+    public DateTime? DeleteTime { get; set; }
+
+
+    public DateTime? ReceiveTime { get; set; }
+
+
+    public DeliveryDocumentDto DeliveryDocument { get; set; }
+}

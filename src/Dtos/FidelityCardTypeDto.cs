@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class FidelityCardTypeDto
+{
+
+    public int FidelityCardTypeId { get; set; }
+}

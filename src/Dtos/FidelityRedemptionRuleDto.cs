@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class FidelityRedemptionRuleDto
+{
+
+    public int FidelityRedemptionRuleId { get; set; }
+}

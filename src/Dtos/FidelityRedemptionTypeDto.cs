@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class FidelityRedemptionTypeDto
+{
+
+    public int FidelityRedemptionTypeId { get; set; }
+}

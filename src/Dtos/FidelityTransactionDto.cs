@@ -1,0 +1,10 @@
+namespace Dtos;
+
+public class FidelityTransactionDto
+{
+
+    public Guid TransactionId { get; set; }
+
+
+    public DateTime? TransferTime { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class FiscalExpenseTypeDto
+{
+
+    public int FiscalExpenseTypeId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class GoodsAppearanceDto
+{
+
+    public int GoodsAppearanceId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class InventoryContainerDto
+{
+
+    public Guid InventoryContainerId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class InventoryDetailDto
+{
+
+    public Guid InventoryDetailId { get; set; }
+}

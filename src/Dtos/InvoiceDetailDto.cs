@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class InvoiceDetailDto
+{
+
+    public Guid InvoiceDetailId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class LabelTypeDto
+{
+
+    public int LabelTypeId { get; set; }
+}

@@ -1,0 +1,13 @@
+namespace Dtos;
+
+public class LicenseDto
+{
+
+    public int LicenseId { get; set; }
+
+
+    public int StoreId { get; set; }
+
+
+    public int CashRegister { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class LinkageDto
+{
+
+    public int LinkageId { get; set; }
+}

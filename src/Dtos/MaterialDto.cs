@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class MaterialDto
+{
+
+    public int MaterialId { get; set; }
+}

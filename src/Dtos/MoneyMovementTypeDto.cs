@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class MoneyMovementTypeDto
+{
+
+    public int MoneyMovementTypeId { get; set; }
+}

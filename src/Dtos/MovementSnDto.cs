@@ -1,0 +1,10 @@
+namespace Dtos;
+
+public class MovementSnDto
+{
+
+    public Guid MovementSnid { get; set; }
+
+
+    public Guid MovementId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class OrderActionDetailDto
+{
+
+    public Guid OrderActionDetailId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class OrderActionDto
+{
+
+    public Guid OrderActionId { get; set; }
+}

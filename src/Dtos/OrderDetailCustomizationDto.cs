@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class OrderDetailCustomizationDto
+{
+
+    public Guid OrderDetailCustomizationId { get; set; }
+}

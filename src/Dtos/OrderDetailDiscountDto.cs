@@ -1,0 +1,10 @@
+namespace Dtos;
+
+public class OrderDetailDiscountDto
+{
+
+    public Guid OrderDiscountId { get; set; }
+
+
+    public Guid OrderDetailId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class OrderDetailGlassDto
+{
+
+    public Guid OrderDetailId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class PaymentTypeDto
+{
+
+    public int PaymentTypeId { get; set; }
+}

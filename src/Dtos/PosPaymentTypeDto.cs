@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class PosPaymentTypeDto
+{
+
+    public int PosPaymentTypeId { get; set; }
+}

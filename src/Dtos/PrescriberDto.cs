@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class PrescriberDto
+{
+
+    public Guid PrescriberId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class PriceListDto
+{
+
+    public int PriceListId { get; set; }
+}

@@ -1,0 +1,16 @@
+namespace Dtos;
+
+public class PriceListsDetailDto
+{
+
+    public int PriceListDetailId { get; set; }
+
+
+    public int PriceListId { get; set; }
+
+
+    public string ProductId { get; set; }
+
+
+    public DateTime? ModifyTime { get; set; }
+}

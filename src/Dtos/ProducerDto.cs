@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ProducerDto
+{
+
+    public int ProducerId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ProducerLineDto
+{
+
+    public int ProducerLineId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ProductAttributes1Dto
+{
+
+    public int ProductAttributes1Id { get; set; }
+}

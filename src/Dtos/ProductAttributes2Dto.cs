@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ProductAttributes2Dto
+{
+
+    public int ProductAttributes2Id { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ProductAttributes4Dto
+{
+
+    public int ProductAttributes4Id { get; set; }
+}

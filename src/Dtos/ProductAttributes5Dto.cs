@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ProductAttributes5Dto
+{
+
+    public int ProductAttributes5Id { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ProductContainersSnDto
+{
+
+    public Guid ProductContainerSnid { get; set; }
+}

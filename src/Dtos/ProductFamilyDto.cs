@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ProductFamilyDto
+{
+
+    public int ProductFamilyId { get; set; }
+}

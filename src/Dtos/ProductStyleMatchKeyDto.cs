@@ -1,0 +1,25 @@
+namespace Dtos;
+
+public class ProductStyleMatchKeyDto
+{
+
+    public string ProductId { get; set; }
+
+
+    public string StyleId { get; set; }
+
+
+    public string Code { get; set; }
+
+
+    public int? SizeId { get; set; }
+
+
+    public int? ColorId { get; set; }
+
+
+    public int? AttributeId { get; set; }
+
+
+    public List<string> Barcodes { get; set; }
+}

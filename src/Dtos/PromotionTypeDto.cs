@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class PromotionTypeDto
+{
+
+    public int PromotionTypeId { get; set; }
+}

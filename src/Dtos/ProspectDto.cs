@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ProspectDto
+{
+
+    public Guid ProspectsId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class PurchaseOrderTypeDto
+{
+
+    public int PurchaseOrderTypeId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ReceiptDiscountDto
+{
+
+    public Guid ReceiptDiscountId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ReceiptPaymentDto
+{
+
+    public Guid ReceiptPaymentId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ReturnProductReasonDto
+{
+
+    public int ReturnProductReasonId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class SaleTargetDto
+{
+
+    public int SaleTargetId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class SeasonDto
+{
+
+    public int SeasonId { get; set; }
+}

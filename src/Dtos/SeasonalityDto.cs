@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class SeasonalityDto
+{
+
+    public int SeasonalityId { get; set; }
+}

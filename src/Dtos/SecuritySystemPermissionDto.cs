@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class SecuritySystemPermissionDto
+{
+
+    public int SecuritySystemPermissionId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class SecuritySystemRoleDto
+{
+
+    public int SecuritySystemRoleId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class SecuritySystemRolePermissionDto
+{
+
+    public int SecuritySystemRolePermissionId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class SecuritySystemUserDto
+{
+
+    public int SecuritySystemUserId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class SecuritySystemUserUsersSecuritySystemRoleRoleDto
+{
+
+    public int SecuritySystemUserUsersSecuritySystemRoleRoleId { get; set; }
+}

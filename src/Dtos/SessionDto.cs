@@ -1,0 +1,10 @@
+namespace Dtos;
+
+public class SessionDto
+{
+
+    public int SessionId { get; set; }
+
+
+    public DateTime? TransferTime { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class SizeDto
+{
+
+    public int SizeId { get; set; }
+}

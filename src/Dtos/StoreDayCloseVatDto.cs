@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class StoreDayCloseVatDto
+{
+
+    public Guid StoreDayCloseVatId { get; set; }
+}

@@ -1,0 +1,16 @@
+namespace Dtos;
+
+public class StoreDto
+{
+
+    public int StoreId { get; set; }
+
+
+    public int CompanyId { get; set; }
+
+
+    public int CountryId { get; set; }
+
+
+    public int? DistributionStoreClusterId { get; set; }
+}

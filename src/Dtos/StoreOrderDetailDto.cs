@@ -1,0 +1,10 @@
+namespace Dtos;
+
+public class StoreOrderDetailDto
+{
+
+    public Guid StoreOrderDetailId { get; set; }
+
+
+    public Guid StoreOrderId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class TableUpdateDto
+{
+
+    public int TableUpdateId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ThemeDto
+{
+
+    public int ThemeId { get; set; }
+}

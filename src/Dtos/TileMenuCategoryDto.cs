@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class TileMenuCategoryDto
+{
+
+    public int TileMenuCategoryId { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class TimeDto
+{
+
+    public DateTime PkDate { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class TransactionsSignatureDto
+{
+
+    public int TransactionSignatureId { get; set; }
+}

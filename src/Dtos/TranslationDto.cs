@@ -1,0 +1,19 @@
+namespace Dtos;
+
+public class TranslationDto
+{
+
+    public int TranslationId { get; set; }
+
+
+    public string Category { get; set; }
+
+
+    public string Key { get; set; }
+
+
+    public string LanguageId { get; set; }
+
+
+    public string Name { get; set; }
+}

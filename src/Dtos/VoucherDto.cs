@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class VoucherDto
+{
+
+    public string VoucherCode { get; set; }
+}

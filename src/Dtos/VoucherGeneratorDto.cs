@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class VoucherGeneratorDto
+{
+
+    public int VoucherGeneratorId { get; set; }
+}

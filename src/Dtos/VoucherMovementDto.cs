@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class VoucherMovementDto
+{
+
+    public string MovementNumber { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Dtos;
+
+public class ZoneDto
+{
+
+    public int ZoneId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class City
+{
+    public int CityId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ClinicalParameter
+{
+    public int ClinicalParameterId { get; set; }
+}

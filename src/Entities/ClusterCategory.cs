@@ -1,0 +1,8 @@
+namespace Entities.Entities;
+
+public class ClusterCategory
+{
+    public int ClusterCategoryId { get; set; }
+
+    public string Code { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Color
+{
+    public int ColorId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ColorGroup
+{
+    public int ColorGroupId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Company
+{
+    public int CompanyId { get; set; }
+}

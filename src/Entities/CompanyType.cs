@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class CompanyType
+{
+    public int CompanyTypeId { get; set; }
+}

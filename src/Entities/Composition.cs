@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Composition
+{
+    public int CompositionId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class CountryVat
+{
+    public int CountryVatId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class CountryVatRule
+{
+    public int CountryVatRuleId { get; set; }
+}

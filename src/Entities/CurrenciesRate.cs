@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class CurrenciesRate
+{
+    public int CurrenciesRateId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Currency
+{
+    public int CurrencyId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class CurrencyDivision
+{
+    public int CurrencyDivisionId { get; set; }
+}

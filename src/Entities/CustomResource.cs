@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class CustomResource
+{
+    public int CustomResourceId { get; set; }
+}

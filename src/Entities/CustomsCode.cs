@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class CustomsCode
+{
+    public int CustomsCodeId { get; set; }
+}

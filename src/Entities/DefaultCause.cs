@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class DefaultCause
+{
+    public int DefaultCauseId { get; set; }
+}

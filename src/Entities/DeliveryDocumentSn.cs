@@ -1,0 +1,8 @@
+namespace Entities.Entities;
+
+public class DeliveryDocumentSn
+{
+    public Guid DeliveryDocumentSnid { get; set; }
+
+    public Guid? DeliveryDocumentDetailsId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class DiscountCause
+{
+    public int DiscountCauseId { get; set; }
+}

@@ -1,0 +1,8 @@
+namespace Entities.Entities;
+
+public class EntranceGoodsOrderSn
+{
+    public Guid EntranceGoodsOrderSnId { get; set; }
+
+    public Guid? EntranceGoodsOrderDetailId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class FidelityCardType
+{
+    public int FidelityCardTypeId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class FidelityRedemptionRule
+{
+    public int FidelityRedemptionRuleId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class FidelityRedemptionType
+{
+    public int FidelityRedemptionTypeId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class FiscalExpenseType
+{
+    public int FiscalExpenseTypeId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class GoodsAppearance
+{
+    public int GoodsAppearanceId { get; set; }
+}

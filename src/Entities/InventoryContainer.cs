@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class InventoryContainer
+{
+    public Guid InventoryContainerId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class InventoryDetail
+{
+    public Guid InventoryDetailId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class InvoiceDetail
+{
+    public Guid InvoiceDetailId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class InvoiceNumberRule
+{
+    public int InvoiceNumberRuleId { get; set; }
+}

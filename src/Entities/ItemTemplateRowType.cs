@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ItemTemplateRowType
+{
+    public int ItemTemplateRowTypeId { get; set; }
+}

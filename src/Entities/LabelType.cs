@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class LabelType
+{
+    public int LabelTypeId { get; set; }
+}

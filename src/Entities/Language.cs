@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Language
+{
+    public string LanguageId { get; set; }
+}

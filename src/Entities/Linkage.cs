@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Linkage
+{
+    public int LinkageId { get; set; }
+}

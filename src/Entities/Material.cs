@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Material
+{
+    public int MaterialId { get; set; }
+}

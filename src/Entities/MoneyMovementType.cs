@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class MoneyMovementType
+{
+    public int MoneyMovementTypeId { get; set; }
+}

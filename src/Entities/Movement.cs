@@ -1,0 +1,18 @@
+namespace Entities.Entities;
+
+public class Movement
+{
+    public Guid MovementId { get; set; }
+
+    public DateTime? ReceivedTime { get; set; }
+
+    public DateTime? SystemTime { get; set; }
+
+    public DateTime? ModifyTime { get; set; }
+
+    public Guid? DeliveryDocumentDetailsId { get; set; }
+
+    public Guid? EntranceGoodsDeliveryDetailId { get; set; }
+
+    public Guid? EntranceGoodsOrderDetailId { get; set; }
+}

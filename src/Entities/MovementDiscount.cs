@@ -1,0 +1,8 @@
+namespace Entities.Entities;
+
+public class MovementDiscount
+{
+    public Guid MovementDiscountId { get; set; }
+
+    public Guid MovementId { get; set; }
+}

@@ -1,0 +1,8 @@
+namespace Entities.Entities;
+
+public class MovementSn
+{
+    public Guid MovementSnid { get; set; }
+
+    public Guid MovementId { get; set; }
+}

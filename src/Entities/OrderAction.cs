@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class OrderAction
+{
+    public Guid OrderActionId { get; set; }
+}

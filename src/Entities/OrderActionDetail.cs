@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class OrderActionDetail
+{
+    public Guid OrderActionDetailId { get; set; }
+}

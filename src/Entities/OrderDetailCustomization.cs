@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class OrderDetailCustomization
+{
+    public Guid OrderDetailCustomizationId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class OrderDetailGlass
+{
+    public Guid OrderDetailId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class OrderType
+{
+    public int OrderTypeId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class OriginCountry
+{
+    public int OriginCountryId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class PaymentType
+{
+    public int PaymentTypeId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class PosPaymentType
+{
+    public int PosPaymentTypeId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Prescriber
+{
+    public Guid PrescriberId { get; set; }
+}

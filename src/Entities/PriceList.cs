@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class PriceList
+{
+    public int PriceListId { get; set; }
+}

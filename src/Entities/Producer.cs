@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Producer
+{
+    public int ProducerId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ProducerLine
+{
+    public int ProducerLineId { get; set; }
+}

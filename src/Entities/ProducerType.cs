@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ProducerType
+{
+    public int ProducerTypeId { get; set; }
+}

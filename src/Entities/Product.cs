@@ -1,0 +1,14 @@
+namespace Entities.Entities;
+
+public class Product
+{
+    public string ProductId { get; set; }
+
+    public string Code { get; set; }
+
+    public int? DistributionStoreClusterId { get; set; }
+
+    public int? CreateCompanyId { get; set; }
+
+    public DateTime? ModifyTime { get; set; }
+}

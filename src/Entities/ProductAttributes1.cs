@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ProductAttributes1
+{
+    public int ProductAttributes1Id { get; set; }
+}

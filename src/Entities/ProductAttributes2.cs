@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ProductAttributes2
+{
+    public int ProductAttributes2Id { get; set; }
+}

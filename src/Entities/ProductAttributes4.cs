@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ProductAttributes4
+{
+    public int ProductAttributes4Id { get; set; }
+}

@@ -1,0 +1,14 @@
+namespace Entities.Entities;
+
+public class ProductContainer
+{
+    public Guid ProductContainerId { get; set; }
+
+    public int StoreId { get; set; }
+
+    public string ProductContainerState { get; set; }
+
+    public DateTime? ModifyTime { get; set; }
+
+    public ProductContainerType ProductContainerType { get; set; }
+}

@@ -1,0 +1,8 @@
+namespace Entities.Entities;
+
+public class ProductContainerType
+{
+    public int ProductContainerTypeId { get; set; }
+
+    public string Code { get; set; }
+}

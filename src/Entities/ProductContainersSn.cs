@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ProductContainersSn
+{
+    public Guid ProductContainerSnid { get; set; }
+}

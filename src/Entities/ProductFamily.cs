@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ProductFamily
+{
+    public int ProductFamilyId { get; set; }
+}

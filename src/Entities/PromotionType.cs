@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class PromotionType
+{
+    public int PromotionTypeId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Prospect
+{
+    public Guid ProspectsId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class PurchaseOrderType
+{
+    public int PurchaseOrderTypeId { get; set; }
+}

@@ -1,0 +1,8 @@
+namespace Entities.Entities;
+
+public class Receipt
+{
+    public Guid ReceiptId { get; set; }
+
+    public DateTime? ReceivedTime { get; set; }
+}

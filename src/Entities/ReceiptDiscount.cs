@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ReceiptDiscount
+{
+    public Guid ReceiptDiscountId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ReceiptPayment
+{
+    public Guid ReceiptPaymentId { get; set; }
+}

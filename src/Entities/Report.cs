@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Report
+{
+    public int ReportId { get; set; }
+}

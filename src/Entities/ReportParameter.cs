@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ReportParameter
+{
+    public int ReportParameterId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class ReturnProductReason
+{
+    public int ReturnProductReasonId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class SaleTarget
+{
+    public int SaleTargetId { get; set; }
+}

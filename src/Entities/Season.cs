@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Season
+{
+    public int SeasonId { get; set; }
+}

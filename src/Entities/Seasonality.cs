@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Seasonality
+{
+    public int SeasonalityId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class SecuritySystemPermission
+{
+    public int SecuritySystemPermissionId { get; set; }
+}

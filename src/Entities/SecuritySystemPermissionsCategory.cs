@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class SecuritySystemPermissionsCategory
+{
+    public int SecuritySystemPermissionsCategoryId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class SecuritySystemRole
+{
+    public int SecuritySystemRoleId { get; set; }
+}

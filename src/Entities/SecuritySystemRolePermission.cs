@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class SecuritySystemRolePermission
+{
+    public int SecuritySystemRolePermissionId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class SecuritySystemUser
+{
+    public int SecuritySystemUserId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class SecuritySystemUserUsersSecuritySystemRoleRole
+{
+    public int SecuritySystemUserUsersSecuritySystemRoleRoleId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class SecuritySystemUserUsersStore
+{
+    public int SecuritySystemUserUsersStoreId { get; set; }
+}

@@ -1,0 +1,12 @@
+namespace Entities.Entities;
+
+public class SharedContact
+{
+    public int SharedContactId { get; set; }
+
+    public Guid? ContactId { get; set; }
+
+    public int StoreId { get; set; }
+
+    public DateTime? ShareTime { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Size
+{
+    public int SizeId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class SizeClass
+{
+    public int SizeClassId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class StoreBrand
+{
+    public int StoreBrandId { get; set; }
+}

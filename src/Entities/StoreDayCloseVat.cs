@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class StoreDayCloseVat
+{
+    public Guid StoreDayCloseVatId { get; set; }
+}

@@ -1,0 +1,8 @@
+namespace Entities.Entities;
+
+public class StoreOrderDetail
+{
+    public Guid StoreOrderDetailId { get; set; }
+
+    public Guid StoreOrderId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class StoreProducerLine
+{
+    public int StoreProducerLineId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class TableUpdate
+{
+    public int TableUpdateId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Theme
+{
+    public int ThemeId { get; set; }
+}

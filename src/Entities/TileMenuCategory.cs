@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class TileMenuCategory
+{
+    public int TileMenuCategoryId { get; set; }
+}

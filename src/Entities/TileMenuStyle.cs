@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class TileMenuStyle
+{
+    public int TileMenuStyleId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Time
+{
+    public DateTime PkDate { get; set; }
+}

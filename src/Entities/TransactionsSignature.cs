@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class TransactionsSignature
+{
+    public int TransactionSignatureId { get; set; }
+}

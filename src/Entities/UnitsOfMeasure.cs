@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class UnitsOfMeasure
+{
+    public int UnitsOfMeasureId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Vat
+{
+    public int VatId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Voucher
+{
+    public string VoucherCode { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class VoucherGenerator
+{
+    public int VoucherGeneratorId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class VoucherMovement
+{
+    public string MovementNumber { get; set; }
+}

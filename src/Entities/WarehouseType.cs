@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class WarehouseType
+{
+    public int WarehouseTypeId { get; set; }
+}

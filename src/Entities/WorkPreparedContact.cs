@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class WorkPreparedContact
+{
+    public Guid ContactId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Entities.Entities;
+
+public class Zone
+{
+    public int ZoneId { get; set; }
+}
