@@ -1,47 +1,15 @@
 using AutoMapper;
-using AutoMapper.QueryableExtensions;
 using Entities;
-using Microsoft.AspNetCore.Authorization;
-using Microsoft.AspNetCore.Mvc;
-using Microsoft.EntityFrameworkCore;
 
 namespace WebApi.Controllers.Sync;
 
 /// <summary>
-/// Serves a large table page by page: the rows whose LastUpdateTime is after lastUpdateTime, in
-/// LastUpdateTime order. An empty page answers 404.
+/// Pages a large table in LastUpdateTime order.
 /// </summary>
-[Authorize]
-[Route("api/[controller]")]
-[ApiController]
-public abstract class BaseBigILastUpdateTimeController<TEntity, TDto> : ControllerBase where TEntity : class
+public abstract class BaseBigILastUpdateTimeController<TEntity, TDto> : BaseBigIController<TEntity, TDto> where TEntity : class
 {
-    protected readonly AppDbContext _context;
-    protected readonly IMapper _mapper;
-
-    protected BaseBigILastUpdateTimeController(AppDbContext context, IMapper mapper)
+    protected BaseBigILastUpdateTimeController(AppDbContext context, IMapper mapper) : base(context, mapper, "LastUpdateTime")
     {
-        _context = context;
-        _mapper = mapper;
-    }
-
-    [HttpGet]
-    [ProducesResponseType(200)]
-    [ProducesResponseType(404)]
-    public virtual async Task<ActionResult<List<TDto>>> GetListAsync(DateTime lastUpdateTime, int top, int skip, int storeId, int cashRegister)
-    {
-        var items = await _context.Set<TEntity>()
-            .Where(x => EF.Property<DateTime?>(x, "LastUpdateTime") > lastUpdateTime)
-            .OrderBy(x => EF.Property<DateTime?>(x, "LastUpdateTime"))
-            .Skip(skip).Take(top)
-            .ProjectTo<TDto>(_mapper.ConfigurationProvider)
-            .ToListAsync();
-
-        if (items.Count == 0)
-        {
-            return NotFound();
-        }
-        return Ok(items);
     }
 
     /// <summary>
