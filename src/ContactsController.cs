@@ -248,6 +248,7 @@ ORDER BY CI.SortOrder";
                         .Where(x => x.FiscalCode == contactDto.FiscalCode)
                         .Where(x => x.CountryId == contactDto.CountryId)
                         .Where(x => x.IsLegalPerson == contactDto.IsLegalPerson)
+                        .Where(x => x.ContactId != contactDto.ContactId)
                         .FirstOrDefaultAsync();
 
                     if (contactByFiscalCode is not null)
@@ -386,8 +387,8 @@ ORDER BY CI.SortOrder";
                           fd => fd.ContactId,
                           (c, fd) => new { Contact = c, FidelityCard = fd })
                     .Where(x => x.Contact.ContactId == contactId
-                            || x.Contact.FiscalCode == fiscalCode
-                            || x.FidelityCard.CardBarcode == fidelityCardBarcode)
+                            || (fiscalCode != null && x.Contact.FiscalCode == fiscalCode)
+                            || (fidelityCardBarcode != null && x.FidelityCard.CardBarcode == fidelityCardBarcode))
                     .Select(x => x.Contact)
                     .ProjectTo<ContactDto>(_mapper.ConfigurationProvider)
                     .ToListAsync();

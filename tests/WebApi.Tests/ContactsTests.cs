@@ -60,13 +60,16 @@ public class ContactsTests : IClassFixture<ApiFactory>
     [Fact]
     public async Task Job28_DownloadByFiscalCodeSharesTheContactUnlessItExists()
     {
-        var hq = NewContact(Fresh(), fiscalCode: Fresh());
-        _api.Seed(hq);
+        var (hq, noCodes) = (NewContact(Fresh(), fiscalCode: Fresh()), NewContact(Fresh()));
+        noCodes.FidelityCard.CardBarcode = null;
+        _api.Seed(hq, noCodes);
 
+        var byId = await _api.Till().GetFromJsonAsync<List<ContactDto>>($"api/Contacts/Download?storeId=281&cashRegister=1&contactId={hq.ContactId}&exist=true");
         var shared = await _api.Till().GetFromJsonAsync<List<ContactDto>>($"api/Contacts/Download?storeId=280&cashRegister=1&fiscalCode={hq.FiscalCode}");
         var existing = await _api.Till().GetFromJsonAsync<List<ContactDto>>($"api/Contacts/Download?storeId=281&cashRegister=1&fiscalCode={hq.FiscalCode}&exist=true");
         var none = await _api.Till().GetAsync($"api/Contacts/Download?storeId=282&cashRegister=1&fiscalCode={Fresh()}");
 
+        Assert.Equal(hq.ContactId, Assert.Single(byId).ContactId);
         Assert.Equal(hq.ContactId, Assert.Single(shared).ContactId);
         Assert.Equal(hq.ContactId, Assert.Single(existing).ContactId);
         Assert.Equal(hq.ContactId, Assert.Single(Shares(280)).ContactId);
@@ -125,7 +128,7 @@ public class ContactsTests : IClassFixture<ApiFactory>
     [Fact]
     public async Task Job31_ContactSentAgainIsUpdated()
     {
-        var dto = new ContactDto { ContactId = Guid.NewGuid(), CountryId = 1, IsLegalPerson = false, FiscalCode = Fresh(), LastName = "Verdi", CreateStoreId = 311, CreateTime = DateTime.UtcNow.AddHours(-3) };
+        var dto = new ContactDto { ContactId = Guid.NewGuid(), CountryId = 1, IsLegalPerson = false, FiscalCode = Fresh(), LastName = "Verdi", CreateStoreId = 311, CreateTime = DateTime.UtcNow };
         await _api.Till().PostAsJsonAsync("api/Contacts?storeId=311", dto);
         dto.LastName = "Gialli";
 
