@@ -4,4 +4,7 @@ public class InvoiceDetailDto
 {
 
     public Guid InvoiceDetailId { get; set; }
+
+
+    public Guid InvoiceId { get; set; }
 }

@@ -6,6 +6,9 @@ public class MovementDto
     public Guid MovementId { get; set; }
 
 
+    public Guid? ReceiptId { get; set; }
+
+
     public DateTime? ReceivedTime { get; set; }
 
 

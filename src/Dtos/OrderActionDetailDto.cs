@@ -4,4 +4,7 @@ public class OrderActionDetailDto
 {
 
     public Guid OrderActionDetailId { get; set; }
+
+
+    public Guid OrderDetailId { get; set; }
 }

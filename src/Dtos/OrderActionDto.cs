@@ -4,4 +4,7 @@ public class OrderActionDto
 {
 
     public Guid OrderActionId { get; set; }
+
+
+    public Guid OrderId { get; set; }
 }

@@ -4,4 +4,7 @@ public class OrderDetailCustomizationDto
 {
 
     public Guid OrderDetailCustomizationId { get; set; }
+
+
+    public Guid OrderDetailId { get; set; }
 }

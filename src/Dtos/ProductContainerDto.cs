@@ -6,6 +6,9 @@ public class ProductContainerDto
     public Guid ProductContainerId { get; set; }
 
 
+    public int? ProductContainerTypeId { get; set; }
+
+
     public int StoreId { get; set; }
 
 

@@ -4,4 +4,7 @@ public class ProductContainersSnDto
 {
 
     public Guid ProductContainerSnid { get; set; }
+
+
+    public Guid ProductContainerRowId { get; set; }
 }

@@ -4,4 +4,7 @@ public class ReceiptDiscountDto
 {
 
     public Guid ReceiptDiscountId { get; set; }
+
+
+    public Guid ReceiptId { get; set; }
 }

@@ -4,4 +4,7 @@ public class ReceiptPaymentDto
 {
 
     public Guid ReceiptPaymentId { get; set; }
+
+
+    public Guid ReceiptId { get; set; }
 }

@@ -4,4 +4,7 @@ public class StoreDayCloseVatDto
 {
 
     public Guid StoreDayCloseVatId { get; set; }
+
+
+    public Guid StoreDayCloseId { get; set; }
 }

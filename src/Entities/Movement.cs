@@ -4,6 +4,8 @@ public class Movement
 {
     public Guid MovementId { get; set; }
 
+    public Guid? ReceiptId { get; set; }
+
     public DateTime? ReceivedTime { get; set; }
 
     public DateTime? SystemTime { get; set; }

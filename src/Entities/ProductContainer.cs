@@ -4,6 +4,8 @@ public class ProductContainer
 {
     public Guid ProductContainerId { get; set; }
 
+    public int? ProductContainerTypeId { get; set; }
+
     public int StoreId { get; set; }
 
     public string ProductContainerState { get; set; }

@@ -3,4 +3,6 @@ namespace Entities.Entities;
 public class ReceiptDiscount
 {
     public Guid ReceiptDiscountId { get; set; }
+
+    public Guid ReceiptId { get; set; }
 }

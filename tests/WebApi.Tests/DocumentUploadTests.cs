@@ -23,13 +23,13 @@ public class DocumentUploadTests : IClassFixture<ApiFactory>
         OrderDto Dto(int n) => new()
         {
             OrderId = order, DeliveryStoreId = n,
-            OrderActions = [new() { OrderActionId = action }],
+            OrderActions = [new() { OrderActionId = action, OrderId = order }],
             OrderDetails = [new()
             {
                 OrderDetailId = line, OrderId = order, OrderedQuantity = n,
                 OrderDetailDiscounts = [new() { OrderDiscountId = discount, OrderDetailId = line }],
-                OrderDetailCustomizations = [new() { OrderDetailCustomizationId = custom }],
-                OrderActionDetails = [new() { OrderActionDetailId = actionDetail }],
+                OrderDetailCustomizations = [new() { OrderDetailCustomizationId = custom, OrderDetailId = line }],
+                OrderActionDetails = [new() { OrderActionDetailId = actionDetail, OrderDetailId = line }],
                 OrderDetailGlass = new() { OrderDetailId = line }
             }]
         };
@@ -42,10 +42,10 @@ public class DocumentUploadTests : IClassFixture<ApiFactory>
             db.OrderDetails.Where(x => x.OrderId == order).Select(x => x.OrderedQuantity).ToList(),
             new[]
             {
-                db.OrderActions.Count(x => x.OrderActionId == action),
+                db.OrderActions.Count(x => x.OrderActionId == action && x.OrderId == order),
                 db.OrderDetailDiscounts.Count(x => x.OrderDiscountId == discount && x.OrderDetailId == line),
-                db.OrderDetailCustomizations.Count(x => x.OrderDetailCustomizationId == custom),
-                db.OrderActionDetails.Count(x => x.OrderActionDetailId == actionDetail),
+                db.OrderDetailCustomizations.Count(x => x.OrderDetailCustomizationId == custom && x.OrderDetailId == line),
+                db.OrderActionDetails.Count(x => x.OrderActionDetailId == actionDetail && x.OrderDetailId == line),
                 db.OrderDetailGlasses.Count(x => x.OrderDetailId == line)
             }));
         Assert.Equal(5, storeId);
@@ -179,14 +179,18 @@ public class DocumentUploadTests : IClassFixture<ApiFactory>
     }
 
     [Fact]
-    public async Task Job51_ProductContainerUploadUpdatesTheContainerOnResend()
+    public async Task Job51_ProductContainerUploadUpdatesTheContainerOnResendAndTheTillGetsItsPilContainerBack()
     {
         var container = Guid.NewGuid();
+        _api.Seed(new ProductContainerType { ProductContainerTypeId = 5101, Code = "PIL" });
+        ProductContainerDto Dto(string state) => new() { ProductContainerId = container, ProductContainerTypeId = 5101, StoreId = 510, ProductContainerState = state, ModifyTime = new DateTime(2025, 1, 1) };
 
-        await Post("api/ProductContainers", new ProductContainerDto { ProductContainerId = container, StoreId = 1, ProductContainerState = "DRF" });
-        await Post("api/ProductContainers", new ProductContainerDto { ProductContainerId = container, StoreId = 1, ProductContainerState = "CLS" });
+        await Post("api/ProductContainers", Dto("DRF"));
+        await Post("api/ProductContainers", Dto("CLS"));
+        var downloaded = await _api.Till().GetFromJsonAsync<List<ProductContainerDto>>("api/ProductContainers?lastUpdateTime=2024-01-01T00:00:00&top=10&skip=0&storeId=510");
 
         Assert.Equal(["CLS"], _api.Read(db => db.ProductContainers.Where(x => x.ProductContainerId == container).Select(x => x.ProductContainerState).ToList()));
+        Assert.Equal((container, 5101), (Assert.Single(downloaded).ProductContainerId, downloaded[0].ProductContainerTypeId));
     }
 
     [Fact]
@@ -194,7 +198,7 @@ public class DocumentUploadTests : IClassFixture<ApiFactory>
     {
         Guid container = Guid.NewGuid(), kept = Guid.NewGuid(), dropped = Guid.NewGuid(), sn = Guid.NewGuid(), otherRow = Guid.NewGuid();
         _api.Seed(new ProductContainerDetail { ProductContainerRowId = otherRow, ProductContainerId = Guid.NewGuid() });
-        ProductContainerDetailDto Row(Guid id) => new() { ProductContainerRowId = id, ProductContainerId = container, ProductContainersSns = id == kept ? [new() { ProductContainerSnid = sn }] : [] };
+        ProductContainerDetailDto Row(Guid id) => new() { ProductContainerRowId = id, ProductContainerId = container, ProductContainersSns = id == kept ? [new() { ProductContainerSnid = sn, ProductContainerRowId = id }] : [] };
 
         await Post("api/ProductContainers/InventoryProductContainers", new ProductContainerDto { ProductContainerId = container, ProductContainerState = "OPN", ProductContainerDetails = [Row(kept), Row(dropped)] });
         await Post("api/ProductContainers/InventoryProductContainers", new ProductContainerDto { ProductContainerId = container, ProductContainerState = "CLS", ProductContainerDetails = [Row(kept)] });
@@ -203,7 +207,7 @@ public class DocumentUploadTests : IClassFixture<ApiFactory>
             db.ProductContainers.Single(x => x.ProductContainerId == container).ProductContainerState,
             db.ProductContainerDetails.Where(x => x.ProductContainerId == container).Select(x => x.ProductContainerRowId).ToList(),
             db.ProductContainerDetails.Count(x => x.ProductContainerRowId == otherRow),
-            db.ProductContainersSns.Count(x => x.ProductContainerSnid == sn)));
+            db.ProductContainersSns.Count(x => x.ProductContainerSnid == sn && x.ProductContainerRowId == kept)));
         Assert.Equal("CLS", state);
         Assert.Equal([kept], rows);
         Assert.Equal((1, 1), (other, sns));

@@ -16,19 +16,20 @@ public class UploadTests : IClassFixture<ApiFactory>
     {
         "Receipts" => (t => new ReceiptDto
         {
-            ReceiptId = id, ReceiptPayments = [new() { ReceiptPaymentId = id }], ReceiptDiscounts = [new() { ReceiptDiscountId = id }],
-            Movements = [new() { MovementId = id, ModifyTime = t, MovementDiscounts = [new() { MovementDiscountId = id }] }]
-        }, (db, t) => [db.Receipts.Count(x => x.ReceiptId == id), db.ReceiptPayments.Count(x => x.ReceiptPaymentId == id), db.ReceiptDiscounts.Count(x => x.ReceiptDiscountId == id),
-            db.Movements.Count(x => x.MovementId == id && x.ModifyTime == t), db.MovementDiscounts.Count(x => x.MovementDiscountId == id && x.MovementId == id)]),
-        "Invoices" => (t => new InvoiceDto { InvoiceId = id, InvoiceDetails = [new() { InvoiceDetailId = id }] },
-            (db, t) => [db.Invoices.Count(x => x.InvoiceId == id), db.InvoiceDetails.Count(x => x.InvoiceDetailId == id)]),
+            ReceiptId = id, ReceiptPayments = [new() { ReceiptPaymentId = id, ReceiptId = id }], ReceiptDiscounts = [new() { ReceiptDiscountId = id, ReceiptId = id }],
+            Movements = [new() { MovementId = id, ReceiptId = id, ModifyTime = t, MovementDiscounts = [new() { MovementDiscountId = id }] }]
+        }, (db, t) => [db.Receipts.Count(x => x.ReceiptId == id), db.ReceiptPayments.Count(x => x.ReceiptPaymentId == id && x.ReceiptId == id), db.ReceiptDiscounts.Count(x => x.ReceiptDiscountId == id && x.ReceiptId == id),
+            db.Movements.Count(x => x.MovementId == id && x.ReceiptId == id && x.ModifyTime == t), db.MovementDiscounts.Count(x => x.MovementDiscountId == id && x.MovementId == id)]),
+        "Invoices" => (t => new InvoiceDto { InvoiceId = id, InvoiceDetails = [new() { InvoiceDetailId = id, InvoiceId = id }] },
+            (db, t) => [db.Invoices.Count(x => x.InvoiceId == id), db.InvoiceDetails.Count(x => x.InvoiceDetailId == id && x.InvoiceId == id)]),
         "Inventories" => (t => new InventoryDto { InventoryId = id, InventoryContainers = [new() { InventoryContainerId = id }], InventoryDetails = [new() { InventoryDetailId = id }] },
             (db, t) => [db.Inventories.Count(x => x.InventoryId == id), db.InventoryContainers.Count(x => x.InventoryContainerId == id && EF.Property<Guid?>(x, "InventoryId") == id),
                 db.InventoryDetails.Count(x => x.InventoryDetailId == id && EF.Property<Guid?>(x, "InventoryId") == id)]),
         "MoneyMovements" => (t => new MoneyMovementDto { MoneyMovementId = id }, (db, t) => [db.MoneyMovements.Count(x => x.MoneyMovementId == id)]),
         "FidelityTransactions" => (t => new FidelityTransactionDto { TransactionId = id }, (db, t) => [db.FidelityTransactions.Count(x => x.TransactionId == id)]),
-        "StoreDayCloses" => (t => new StoreDayCloseDto { StoreDayCloseId = id, StoreDayCloseVats = [new() { StoreDayCloseVatId = id }], MoneyMovements = [new() { MoneyMovementId = id }] },
-            (db, t) => [db.StoreDayCloses.Count(x => x.StoreDayCloseId == id), db.StoreDayCloseVats.Count(x => x.StoreDayCloseVatId == id), db.MoneyMovements.Count(x => x.MoneyMovementId == id)]),
+        "StoreDayCloses" => (t => new StoreDayCloseDto { StoreDayCloseId = id, StoreDayCloseVats = [new() { StoreDayCloseVatId = id, StoreDayCloseId = id }], MoneyMovements = [new() { MoneyMovementId = id, StoreDayCloseId = id }] },
+            (db, t) => [db.StoreDayCloses.Count(x => x.StoreDayCloseId == id), db.StoreDayCloseVats.Count(x => x.StoreDayCloseVatId == id && x.StoreDayCloseId == id),
+                db.MoneyMovements.Count(x => x.MoneyMovementId == id && x.StoreDayCloseId == id)]),
         "StoreMonthCloses" => (t => new StoreMonthCloseDto { StoreMonthCloseId = id }, (db, t) => [db.StoreMonthCloses.Count(x => x.StoreMonthCloseId == id)]),
         "SessionsHQR" => (t => new SessionDto { SessionId = n }, (db, t) => [db.Sessions.Count(x => x.SessionId == n)]),
         "TransactionSignatures" => (t => new TransactionsSignatureDto { TransactionSignatureId = n }, (db, t) => [db.TransactionsSignatures.Count(x => x.TransactionSignatureId == n)]),
