@@ -190,40 +190,17 @@ ORDER BY CI.SortOrder";
                     .Distinct()
                     .ToListAsync();
 
-                var directContacts = await _context.Contacts
-                    .Where(c => c.CreateStoreId == storeId)
+                // The store's own contacts and those shared with it are paged together.
+                var contacts = await _context.Contacts
+                    .Where(c => c.CreateStoreId == storeId || sharedContactIds.Contains(c.ContactId))
                     .Where(c => c.LastUpdateTime > lastUpdateTime)
-                    .OrderBy(c => c.LastUpdateTime)
+                    .OrderBy(c => c.LastUpdateTime).ThenBy(c => c.ContactId)
                     .Skip(skip)
                     .Take(top)
                     .ProjectTo<ContactDto>(_mapper.ConfigurationProvider)
                     .ToListAsync();
 
-                var directContactIds = directContacts.Select(c => c.ContactId).ToHashSet();
-
-                var missingSharedContactIds = sharedContactIds
-                    .Where(id => !directContactIds.Contains(id.Value))
-                    .ToList();
-
-                var sharedContacts = new List<ContactDto>();
-
-                if (missingSharedContactIds.Any())
-                {
-                    foreach (var sharedContact in missingSharedContactIds)
-                    {
-                        var contact = await _context.Contacts
-                            .Where(c => c.ContactId == sharedContact)
-                            .ProjectTo<ContactDto>(_mapper.ConfigurationProvider)
-                            .FirstOrDefaultAsync();
-
-                        if (contact is not null)
-                        {
-                            sharedContacts.Add(contact);
-                        }
-                    }
-                }
-
-                return Ok(directContacts.Concat(sharedContacts).ToList());
+                return Ok(contacts);
             }
             catch (Exception ex)
             {

@@ -55,6 +55,11 @@ public class ContactsTests : IClassFixture<ApiFactory>
         var contacts = await _api.Till().GetFromJsonAsync<List<ContactDto>>($"api/Contacts?storeId=27&cashRegister=1&skip=0&top=100&lastUpdateTime={since:s}");
 
         Assert.Equal(new[] { created.ContactId, shared.ContactId }.Order(), contacts.Select(c => c.ContactId).Order());
+        foreach (var (skip, expected) in new[] { (0, created), (1, shared) })
+        {
+            var page = await _api.Till().GetFromJsonAsync<List<ContactDto>>($"api/Contacts?storeId=27&cashRegister=1&skip={skip}&top=1&lastUpdateTime={since:s}");
+            Assert.Equal(expected.ContactId, Assert.Single(page).ContactId);
+        }
     }
 
     [Fact]
