@@ -240,7 +240,7 @@ ORDER BY CI.SortOrder";
                 {
                     //then check fidelity
                     
-                    if (contactDto.FidelityCard?.CardBarcode.Length > 1)
+                    if (contactDto.FidelityCard?.CardBarcode?.Length > 1)
                     {
                         // if they belong to a different contact
                         bool? isSameContact = null;
@@ -260,7 +260,7 @@ ORDER BY CI.SortOrder";
                             hqContactId = contactByFidelityCode.ContactId;
 
                             //do they have the same name and the same email
-                            if (contactByFidelityCode.Email?.TrimStart() == contactDto.Email?.TrimStart() 
+                            if ((contactDto.Email != null && contactByFidelityCode.Email?.TrimStart() == contactDto.Email.TrimStart())
                                 || ((contactByFidelityCode.FirstName?.TrimStart() == contactDto.FirstName?.TrimStart()
                                  && contactByFidelityCode.LastName?.TrimStart() == contactDto.LastName?.TrimStart())
                                 || (contactByFidelityCode.FirstName?.TrimStart() == contactDto.LastName?.TrimStart()
@@ -382,7 +382,7 @@ ORDER BY CI.SortOrder";
                         {
                             StoreId = storeId,
                             ContactId = contactsWithCards.First().ContactId,
-                            ShareTime = DateTime.Now
+                            ShareTime = DateTime.UtcNow
                         }, sharedContact);
                     _context.Set<SharedContact>().Add(sharedContact);
                     await _context.SaveChangesAsync();

@@ -106,6 +106,7 @@ public class ContactsTests : IClassFixture<ApiFactory>
     [InlineData("fiscal code, created 3h ago", true, 1, 3, "hq@x", null, false)]
     [InlineData("card, same email", false, 1, 0, "hq@x", "hq@x", true)]
     [InlineData("card, another person", false, 1, 0, "hq@x", "me@x", false)]
+    [InlineData("card, another person, neither with an email", false, 1, 0, null, null, false)]
     public async Task Job31_MatchingHqContactIsSharedOrTheCardOfAnotherPersonDropped(string _, bool byFiscalCode, int countryId, int hoursAgo,
         string hqEmail, string email, bool shared)
     {
