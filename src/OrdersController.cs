@@ -145,15 +145,18 @@ namespace WebApi.Controllers.Sync
                         await _context.SaveChangesAsync();
                     }
                     // The glass row shares its key with the order line, so each line has at most
-                    // one.
-                    var existingglass = await _context.Set<OrderDetailGlass>().FindAsync(orderDetail.OrderDetailGlass.OrderDetailId);
-                    if (existingglass == null)
+                    // one, and a line sent without one has none.
+                    if (orderDetail.OrderDetailGlass != null)
                     {
-                        existingglass = new OrderDetailGlass();
-                        _context.Set<OrderDetailGlass>().Add(existingglass);
+                        var existingglass = await _context.Set<OrderDetailGlass>().FindAsync(orderDetail.OrderDetailGlass.OrderDetailId);
+                        if (existingglass == null)
+                        {
+                            existingglass = new OrderDetailGlass();
+                            _context.Set<OrderDetailGlass>().Add(existingglass);
+                        }
+                        _mapper.Map(orderDetail.OrderDetailGlass, existingglass);
+                        await _context.SaveChangesAsync();
                     }
-                    _mapper.Map(orderDetail.OrderDetailGlass, existingglass);
-                    await _context.SaveChangesAsync();
                 }
                 return Ok(new ResponseMessageModel<string>("Order synced successfully"));
             }

@@ -51,6 +51,11 @@ public class DocumentUploadTests : IClassFixture<ApiFactory>
         Assert.Equal(5, storeId);
         Assert.Equal([5m], quantities);
         Assert.Equal([1, 1, 1, 1, 1], counts);
+
+        var noGlass = Dto(2);
+        noGlass.OrderDetails[0].OrderDetailGlass = null;
+        await Post("api/Orders", noGlass);
+        Assert.Equal(2m, _api.Read(db => db.OrderDetails.Single(x => x.OrderDetailId == line).OrderedQuantity));
     }
 
     [Fact]
