@@ -9,7 +9,7 @@ namespace WebApi.Controllers.Sync;
 
 /// <summary>
 /// Serves a large table page by page: the rows whose change time (the column named by the
-/// subclass) is after lastUpdateTime, in change order. An empty page answers 404.
+/// subclass) is after lastUpdateTime, in change order, then key order. An empty page answers 404.
 /// </summary>
 [Authorize]
 [Route("api/[controller]")]
@@ -20,12 +20,14 @@ public abstract class BaseBigIController<TEntity, TDto> : ControllerBase where T
     protected readonly IMapper _mapper;
 
     private readonly string _changeTimeColumn;
+    private readonly string _keyColumn;
 
     protected BaseBigIController(AppDbContext context, IMapper mapper, string changeTimeColumn)
     {
         _context = context;
         _mapper = mapper;
         _changeTimeColumn = changeTimeColumn;
+        _keyColumn = context.Model.FindEntityType(typeof(TEntity)).FindPrimaryKey().Properties[0].Name;
     }
 
     [HttpGet]
@@ -35,7 +37,7 @@ public abstract class BaseBigIController<TEntity, TDto> : ControllerBase where T
     {
         var items = await _context.Set<TEntity>()
             .Where(x => EF.Property<DateTime?>(x, _changeTimeColumn) > lastUpdateTime)
-            .OrderBy(x => EF.Property<DateTime?>(x, _changeTimeColumn))
+            .OrderBy(x => EF.Property<DateTime?>(x, _changeTimeColumn)).ThenBy(x => EF.Property<object>(x, _keyColumn))
             .Skip(skip).Take(top)
             .ProjectTo<TDto>(_mapper.ConfigurationProvider)
             .ToListAsync();

@@ -39,7 +39,7 @@ public class DeliveryDocumentsController : ControllerBase
         try
         {
             var queryDb = _context.DeliveryDocuments.Where(x=>x.DestinationStoreId == storeId || x.StoreId == storeId).Where(x=>x.LastUpdateTime> lastUpdateTime);
-            var q = await queryDb.OrderBy(x => x.LastUpdateTime)
+            var q = await queryDb.OrderBy(x => x.LastUpdateTime).ThenBy(x => x.DeliveryDocumentId)
                 .Skip(skip)
                 .Take(top)
                 .ProjectTo<DeliveryDocumentDto>(_mapper.ConfigurationProvider)

@@ -27,7 +27,7 @@ namespace WebApi.Controllers.Sync
             try
             {
                 var orderDetails = await _context.Set<OrderDetail>().Where(x=>x.OrderedQuantity != 0 && x.OrderId == orderId)
-                    .OrderBy(x => x.OrderId).Skip(skip).Take(top).ProjectTo<OrderDetailDto>(_mapper.ConfigurationProvider).ToListAsync();
+                    .OrderBy(x => x.OrderDetailId).Skip(skip).Take(top).ProjectTo<OrderDetailDto>(_mapper.ConfigurationProvider).ToListAsync();
 
                 // An empty page answers 404 rather than an empty list. This includes a skip that
                 // goes past the last line.

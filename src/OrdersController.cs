@@ -31,7 +31,7 @@ namespace WebApi.Controllers.Sync
                 // is not sent again. Pages are cut by skip over ModifyTime order.
                 var orders = await _context.Set<Order>().Where(x => x.ModifyTime > lastUpdateTime)
                     .Where(x=>x.DeliveryStoreId == storeId)
-                    .OrderBy(x => x.ModifyTime).Skip(skip).Take(top).ProjectTo<OrderDto>(_mapper.ConfigurationProvider).ToListAsync();
+                    .OrderBy(x => x.ModifyTime).ThenBy(x => x.OrderId).Skip(skip).Take(top).ProjectTo<OrderDto>(_mapper.ConfigurationProvider).ToListAsync();
                 
                 // The projection is filtered again in memory. Zero-quantity lines are dropped from
                 // each order, and each line keeps only the discounts whose OrderDetailId matches

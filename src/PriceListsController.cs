@@ -194,7 +194,7 @@ namespace WebApi.Controllers.Sync
                         .Where(x => x.ProductContainerState != "DRF")
                         .Where(x => x.StoreId == storeId)
                         .Where(x => x.ModifyTime > lastUpdateTime)
-                        .OrderBy(x => x.ModifyTime).Skip(skip).Take(top).
+                        .OrderBy(x => x.ModifyTime).ThenBy(x => x.ProductContainerId).Skip(skip).Take(top).
                         ProjectTo<ProductContainerDto>(_mapper.ConfigurationProvider).ToListAsync();
                 return Ok(dtos);
             }

@@ -36,7 +36,7 @@ namespace WebApi.Controllers.Sync
                     .AsNoTracking()
                     .Where(p => p.LastUpdateTime > lastUpdateTime)
                     .Where(p => promotionIdsToGet.Contains(p.PromotionId))
-                    .OrderBy(x => x.LastUpdateTime)
+                    .OrderBy(x => x.LastUpdateTime).ThenBy(x => x.PromotionId)
                     .Skip(skip)
                     .Take(top)
                     .ToListAsync();

@@ -34,7 +34,7 @@ namespace WebApi.Controllers.Sync
 
                 var ReorderPoints = await _context.Set<ReorderPoint>()
                     .Where(x => x.ModifyTime > lastUpdateTime && x.StoreClusterId == replinishmentStoreClusterId)
-                    .OrderBy(x => x.ModifyTime)
+                    .OrderBy(x => x.ModifyTime).ThenBy(x => x.ReorderPointId)
                     .Skip(skip)
                     .Take(top)
                     .ProjectTo<ReorderPointDto>(_mapper.ConfigurationProvider)

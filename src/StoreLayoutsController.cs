@@ -40,7 +40,7 @@ namespace WebApi.Controllers.Sync
                                      join l in _context.Layouts
                                      on sL.LayoutId equals l.LayoutId
                                      where l.LastUpdateTime > lastUpdateTime && sL.StoreId == storeId
-                                     orderby l.LastUpdateTime
+                                     orderby l.LastUpdateTime, sL.StoreLayoutId
                                      select new { StoreLayout = sL, Layout = l })
                                      .Skip(skip).Take(top)
                                      .Select(x => x.StoreLayout)

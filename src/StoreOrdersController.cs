@@ -32,7 +32,7 @@ namespace WebApi.Controllers.Sync
                 // time. For example, skip=100 and top=50 return the 101st to 150th matching
                 // orders. A page with no orders is still 200 with an empty list.
                 var storeOrders = await _context.Set<StoreOrder>().Where(x => x.LastUpdateTime > lastUpdateTime).Where(x => x.DeliveryStoreId == storeId)
-                    .OrderBy(x => x.LastUpdateTime).Skip(skip).Take(top).ProjectTo<StoreOrderDto>(_mapper.ConfigurationProvider).ToListAsync();
+                    .OrderBy(x => x.LastUpdateTime).ThenBy(x => x.StoreOrderId).Skip(skip).Take(top).ProjectTo<StoreOrderDto>(_mapper.ConfigurationProvider).ToListAsync();
                 foreach (var storeOrder in storeOrders)
                 {
                     // The null-conditional check skips orders whose projected details are null or
